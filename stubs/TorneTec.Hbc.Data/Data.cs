@@ -7,7 +7,6 @@
 
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace TorneTec.Hbc.Data
 {
@@ -56,7 +55,7 @@ namespace TorneTec.Hbc.Data
 
         public IReadOnlyList<object> Arguments { get; }
 
-        public override string ToString() => $"{Name}({string.Join(", ", Arguments.Select(a => a?.ToString()))})";
+        public override string ToString() => $"{Name}({string.Join(", ", Arguments)})";
     }
 }
 
@@ -68,13 +67,9 @@ namespace TorneTec.Hbc.Data.Helpers.Misc
 
     public sealed class Result : IResult
     {
-        public static readonly IResult Success = new Result(nameof(Success));
-        public static readonly IResult Error = new Result(nameof(Error));
+        public static readonly IResult Success = new Result();
+        public static readonly IResult Error = new Result();
 
-        private readonly string name;
-
-        private Result(string name) { this.name = name; }
-
-        public override string ToString() => name;
+        private Result() { }
     }
 }
