@@ -7,6 +7,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using TorneTec.Hbc.Data;
 
@@ -43,14 +44,13 @@ namespace TorneTec.Hbc.Data.Management
         {
             foreach (var type in plugin.GetTypes())
             {
-                foreach (var accessor in type.GetCustomAttributes<RelationAccessorAttribute>())
+                var names = type.GetCustomAttributes<RelationAccessorAttribute>().Select(a => a.Name).ToHashSet();
+                foreach (var method in type.GetMethods(BindingFlags.Public | BindingFlags.Static))
                 {
-                    foreach (var method in type.GetMethods(BindingFlags.Public | BindingFlags.Static))
+                    var name = method.GetCustomAttribute<RelationAccessorProviderAttribute>()?.Name;
+                    if (name != null && names.Contains(name))
                     {
-                        if (method.GetCustomAttribute<RelationAccessorProviderAttribute>()?.Name == accessor.Name)
-                        {
-                            providers[accessor.Name] = method.CreateDelegate<Func<IInitializationInfo, IList, IRelationAccessor>>();
-                        }
+                        providers[name] = method.CreateDelegate<Func<IInitializationInfo, IList, IRelationAccessor>>();
                     }
                 }
             }
