@@ -56,7 +56,7 @@ namespace torneTec.EIF.Servicehandler.ACM.Relations
         /// 1. implementer name.</param>
         /// <returns>Relation accessor instance.</returns>
         [RelationAccessorProvider("torneTec_EIF_Servicehandler_ACM_TSystem_Inverted")]
-        public static IRelationAccessor ApplicationRelation(IInitializationInfo initInfo, IList args)
+        public static IRelationAccessor TSystemRelation(IInitializationInfo initInfo, IList args)
         {
             // The test-system relation is wrapped twice: the inner Restricted accessor admits a
             // link only when the predicate returns Result.Success, which happens only when parent
