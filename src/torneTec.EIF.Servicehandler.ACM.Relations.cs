@@ -62,17 +62,15 @@ namespace torneTec.EIF.Servicehandler.ACM.Relations
             // link only when the predicate returns Result.Success, which happens only when parent
             // is null; any object that already has a parent gets Result.Error. The Inverted
             // accessor is applied outermost, so the restriction is checked on the underlying
-            // TSystem relation rather than on its inverse. The cast to object forces a reference
-            // comparison, so an overloaded equality operator on IObjectBase cannot change the null
-            // test. The relation accessor, the existing objects and the follower are passed in but
-            // ignored by the predicate.
+            // TSystem relation rather than on its inverse. The relation accessor, the existing
+            // objects and the follower are passed in but ignored by the predicate.
             return initInfo.Access.DataAspect.GetRelationAccessor("torneTec_EIF_Inverted",
                                                                   args[0],
                                                                   initInfo.Access.DataAspect.GetRelationAccessor("torneTec_EIF_Restricted",
                 args[0],
                 initInfo.Access.DataAspect.GetRelationAccessor("torneTec_EIF_Datahandler_TSystem", args[0]),
                 new Func<IRelationAccessor, System.Collections.Generic.IEnumerable<IObjectBase>, IObjectBase, IObjectBase, IResult>(
-                    (iRel, eN, parent, follower) => { return ((object)parent == null) ? Result.Success : Result.Error; })));               
+                    (relationAccessor, existingObjects, parent, follower) => { return parent == null ? Result.Success : Result.Error; })));               
         }
 
         /// <summary>
